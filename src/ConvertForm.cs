@@ -615,8 +615,8 @@ namespace PST_Mailbox_Convertor
 
         private static bool IsInsideFolder(string baseFolder, string path)
         {
-            string root = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + "\\";
-            string full = Path.GetFullPath(path).TrimEnd('\\', '/') + "\\";
+            string root = Path.GetFullPath(baseFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+            string full = Path.GetFullPath(path).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
