@@ -389,8 +389,22 @@ namespace PST_Mailbox_Convertor
 
                 pst = PersonalStorage.FromFile(PSTLocation);
                 TopFolder1 = pst.RootFolder.RetrieveFullPath();
-                ExtractEML(pst.RootFolder);
-                CrawlFolders(pst.RootFolder.GetSubFolders());
+                if (isCompleted)
+                {
+                    ExtractEML(pst.RootFolder);
+                    CrawlFolders(pst.RootFolder.GetSubFolders());
+                }
+                else
+                {
+                    foreach (string folder in arr_Selected_Folders_Updated)
+                    {
+                        if (folder != "PST File Menu")
+                        {
+                            ParentFolder = folder;
+                            CrawlFolders();
+                        }
+                    }
+                }
 
                 pst.Dispose();
                 ShowMessage(-2, string.Empty);
@@ -437,13 +451,12 @@ namespace PST_Mailbox_Convertor
                 {
                     FullPath = FullPath.Substring(1, FullPath.Length - 1);
                 }
-                string[] abc = FullPath.Split('\\');
+                string[] abc = FullPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (var item in abc)
                 {
                     subfolder = subfolder.GetSubFolder(item);
                 }
                 ExtractEML(subfolder);
-                CrawlFolders(subfolder.GetSubFolders());
             }
             catch (Exception ex)
             {

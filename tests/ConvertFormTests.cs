@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -93,6 +94,21 @@ namespace PST_Mailbox_Convertor.Tests
                 Assert.DoesNotContain("Exception", driver.Log);
                 Assert.Equal("Top 10000 messages processed", driver.Get<Label>("lblMess").Text);
                 Assert.Equal(new[] { "items will get processed." + Environment.NewLine }, driver.Boxes);
+            }
+        }
+
+        [Fact]
+        public void BrowsePutsTheChosenFolderInTheOutputLocation()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Open(Mailbox);
+                FolderBrowserDialog dialog = (FolderBrowserDialog)typeof(ConvertForm)
+                    .GetField("folderBrowserDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(driver.Form);
+                dialog.SelectedPath = driver.Output;
+                driver.Get<Button>("btnBrowse").PerformClick();
+
+                Assert.Equal(driver.Output, driver.Get<TextBox>("txtOutput").Text);
             }
         }
 
@@ -190,6 +206,34 @@ namespace PST_Mailbox_Convertor.Tests
                 Assert.Contains("Folder .. skipped: its path lies outside the output location.", driver.Log);
                 Assert.Equal(new[] { "Inbox/A_0.htm" }, driver.Files().Where(f => !f.Contains("Attachments")));
                 Assert.Equal(2, Directory.GetFileSystemEntries(driver.Folder).Length);
+            }
+        }
+
+        [Fact]
+        public void SelectedFoldersExportsEachCheckedFolderOnceAndNoOther()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Open(Entry("top.eml", FormDriver.Eml("Top", "t")), Entry("Inbox/a.eml", FormDriver.Eml("A", "a")),
+                    Entry("Inbox/Projects/p.eml", FormDriver.Eml("P", "p")), Entry("Inbox/Archive/x.eml", FormDriver.Eml("X", "x")),
+                    Entry("Sent Items/s.eml", FormDriver.Eml("S", "s")), Entry("Drafts/d.eml", FormDriver.Eml("D", "d")));
+                TreeView tree = driver.Get<TreeView>("treeViewLeftMenu");
+                Func<string, TreeNode> node = path => tree.Nodes.Find(path, true).Single();
+                const string top = "\\Top of Personal Folders";
+
+                node("PST File Menu").Checked = true;
+                Assert.True(node(top + "\\Inbox\\Archive").Checked);
+                node(top + "\\Inbox").Checked = false;
+                Assert.False(node(top + "\\Inbox\\Projects").Checked);
+                node(top + "\\Drafts").Checked = false;
+                node(top + "\\Inbox\\Projects").Checked = true;
+                driver.Get<RadioButton>("rdSelected").Checked = true;
+                driver.Get<RadioButton>("rdHTML").Checked = true;
+                driver.Get<TextBox>("txtOutput").Text = driver.Output;
+                driver.Convert();
+
+                Assert.Equal(new[] { "Inbox/Projects/P_1.htm", "Sent Items/S_2.htm", "Top_0.htm" }, driver.Files().Where(f => f.EndsWith(".htm")));
+                Assert.DoesNotContain("Exception", driver.Log);
             }
         }
     }

@@ -64,13 +64,18 @@ namespace PST_Mailbox_Convertor.Tests
             Form.Show();
         }
 
+        // Closes every window but the form, keeping the text of each message box.
         private void DismissBoxes()
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
             {
                 if (dismissed.Add(box))
                 {
-                    Boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        Boxes.Add((string)text.GetValue(box));
+                    }
                     box.BeginInvoke(new MethodInvoker(box.Close));
                 }
             }
