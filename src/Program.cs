@@ -11,8 +11,6 @@ namespace PST_Mailbox_Convertor
         [STAThread]
         static void Main(string[] args)
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             if (args.Length > 0)
             {
                 MyPstFile = args[0];
