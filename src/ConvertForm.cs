@@ -89,12 +89,14 @@ namespace PST_Mailbox_Convertor
         {
             try
             {
-                PersonalStorage pst = PersonalStorage.FromFile(fileName);
-                ParentFolder = pst.RootFolder.DisplayName;
-                treeViewLeftMenu.Nodes.Clear();
-                treeViewLeftMenu.Nodes.Add("PST File Menu", "PST File Menu");
-                MakeTreeViewMenu(pst.RootFolder, pst, treeViewLeftMenu.Nodes, 0);
-                pst.Dispose();
+                using (PersonalStorage pst = PersonalStorage.FromFile(fileName))
+                {
+                    ParentFolder = pst.RootFolder.DisplayName;
+                    treeViewLeftMenu.Nodes.Clear();
+                    treeViewLeftMenu.Nodes.Add("PST File Menu", "PST File Menu");
+                    MakeTreeViewMenu(pst.RootFolder, pst, treeViewLeftMenu.Nodes, 0);
+                    pst.Dispose();
+                }
                 treeViewLeftMenu.ExpandAll();
                 treeViewLeftMenu.SelectedNode = treeViewLeftMenu.Nodes[0];
                 treeViewLeftMenu.Focus();
@@ -280,7 +282,10 @@ namespace PST_Mailbox_Convertor
         {
             try
             {
-                pst.Dispose();
+                if (TH == null || !TH.IsAlive)
+                {
+                    pst.Dispose();
+                }
             }
             catch { }
         }
@@ -338,6 +343,10 @@ namespace PST_Mailbox_Convertor
 
         private void btnConvertNow_Click(object sender, EventArgs e)
         {
+            if (TH != null && TH.IsAlive)
+            {
+                return;
+            }
             if (txtOutput.Text.Trim() == string.Empty)
             {
                 MessageBox.Show("Please enter output location.");
@@ -415,14 +424,21 @@ namespace PST_Mailbox_Convertor
             catch (Exception ex)
             {
                 mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                try
+                {
+                    File.WriteAllText(logFile, mySB.ToString());
+                }
+                catch
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
             finally
             {
                 ShowMessage(-2, string.Empty);
                 try
                 {
-                    if (TH.ThreadState != ThreadState.Aborted && TH.ThreadState != ThreadState.Stopped)
+                    if (TH != Thread.CurrentThread && TH.ThreadState != ThreadState.Aborted && TH.ThreadState != ThreadState.Stopped)
                         TH.Abort();
                 }
                 catch { }
@@ -481,8 +497,10 @@ namespace PST_Mailbox_Convertor
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                mySB.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, mySB.ToString());
             }
         }
 
@@ -694,16 +712,22 @@ namespace PST_Mailbox_Convertor
         {
             try
             {
-                FileStream fs = new FileStream(fileName, FileMode.Create);
-                StreamWriter sw = new StreamWriter(fs);
+                using (FileStream fs = new FileStream(fileName, FileMode.Create))
+                {
+                    StreamWriter sw = new StreamWriter(fs);
 
-                string HTML = returnHTML(mailMessage, AttFolder);
-                sw.WriteLine(HTML);
+                    string HTML = returnHTML(mailMessage, AttFolder);
+                    sw.WriteLine(HTML);
 
-                sw.Close();
-                fs.Close();
+                    sw.Close();
+                    fs.Close();
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                mySB.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, mySB.ToString());
+            }
         }
 
         private string returnHTML(Aspose.Email.Mail.MailMessage mailMessage, string AttFolder)
@@ -824,8 +848,11 @@ namespace PST_Mailbox_Convertor
             {
                 mailMessage.Save(fileName, Aspose.Email.Mail.SaveOptions.DefaultMhtml);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                mySB.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, mySB.ToString());
+            }
         }
 
         private void btnBrowse_Click(object sender, EventArgs e)

@@ -98,6 +98,38 @@ namespace PST_Mailbox_Convertor.Tests
         }
 
         [Fact]
+        public void AnOutputLocationThatDoesNotExistIsReportedAndNothingIsWritten()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Open(Mailbox);
+                driver.Get<RadioButton>("rdHTML").Checked = true;
+                string missing = Path.Combine(driver.Folder, "missing");
+                driver.Get<TextBox>("txtOutput").Text = missing;
+                driver.Convert();
+
+                Assert.Contains(missing, driver.Boxes.Single());
+                Assert.False(Directory.Exists(missing));
+            }
+        }
+
+        [Fact]
+        public void ConvertClickedAgainWhileAnExportRunsStartsNoSecondExport()
+        {
+            using (FormDriver driver = new FormDriver())
+            {
+                driver.Open(Mailbox);
+                driver.Get<RadioButton>("rdHTML").Checked = true;
+                driver.Get<TextBox>("txtOutput").Text = driver.Output;
+                driver.Get<Button>("btnConvertNow").PerformClick();
+                driver.Convert();
+
+                Assert.Equal(5, driver.Files().Count(f => f.EndsWith(".htm")));
+                Assert.DoesNotContain("Exception", driver.Log);
+            }
+        }
+
+        [Fact]
         public void BrowsePutsTheChosenFolderInTheOutputLocation()
         {
             using (FormDriver driver = new FormDriver())
