@@ -18,22 +18,21 @@ namespace PST_Mailbox_Convertor
         public List<string> arr_Selected_Folders = new List<string>();
         public List<string> arr_Selected_Folders_Updated = new List<string>();
         string ParentFolder = string.Empty;
-        private StringBuilder mySB;
+        private StringBuilder logText;
         private ArrayList arrMailsFolder = new ArrayList();
         private int MailFolderCount = 0;
         PersonalStorage pst = null;
 
-        private Thread TH = null;
+        private Thread exportThread = null;
 
         private bool isCompleted = false;
         private string OutputLocation = string.Empty;
         private string OutFileType = string.Empty;
         private string PSTLocation = string.Empty;
         private string logFile = string.Empty;
-        private string TopFolder1 = string.Empty;
+        private string TopFolderPath = string.Empty;
         int incr = 0;
         bool IgnoreEmpty = false;
-        int incrXX = 0;
         public ConvertForm()
         {
             InitializeComponent();
@@ -200,8 +199,8 @@ namespace PST_Mailbox_Convertor
             {
                 if (lblMess.InvokeRequired)
                 {
-                    _DisplayMessageDetails _DMD = new _DisplayMessageDetails(DisplayMessageDetails);
-                    this.Invoke(_DMD, new object[] { Index });
+                    _DisplayMessageDetails callback = new _DisplayMessageDetails(DisplayMessageDetails);
+                    this.Invoke(callback, new object[] { Index });
                 }
                 else
                 {
@@ -282,7 +281,7 @@ namespace PST_Mailbox_Convertor
         {
             try
             {
-                if (TH == null || !TH.IsAlive)
+                if (exportThread == null || !exportThread.IsAlive)
                 {
                     pst.Dispose();
                 }
@@ -343,7 +342,7 @@ namespace PST_Mailbox_Convertor
 
         private void btnConvertNow_Click(object sender, EventArgs e)
         {
-            if (TH != null && TH.IsAlive)
+            if (exportThread != null && exportThread.IsAlive)
             {
                 return;
             }
@@ -380,9 +379,9 @@ namespace PST_Mailbox_Convertor
                 isCompleted = rdCompleted.Checked;
                 OutputLocation = txtOutput.Text.Trim();
 
-                mySB = new StringBuilder();
-                TH = new Thread(Save);
-                TH.Start();
+                logText = new StringBuilder();
+                exportThread = new Thread(Save);
+                exportThread.Start();
             }
         }
 
@@ -392,12 +391,12 @@ namespace PST_Mailbox_Convertor
             {
                 logFile = OutputLocation + "\\LogFile" + Guid.NewGuid().ToString().Substring(0, 3) + ".txt";
                 logFile = logFile.Replace("\\\\", "\\");
-                mySB.AppendLine("Start Logging...");
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine("Start Logging...");
+                File.WriteAllText(logFile, logText.ToString());
                 ShowMessage(0, string.Empty);
 
                 pst = PersonalStorage.FromFile(PSTLocation);
-                TopFolder1 = pst.RootFolder.RetrieveFullPath();
+                TopFolderPath = pst.RootFolder.RetrieveFullPath();
                 if (isCompleted)
                 {
                     ExtractEML(pst.RootFolder);
@@ -423,10 +422,10 @@ namespace PST_Mailbox_Convertor
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
+                logText.AppendLine(ex.ToString());
                 try
                 {
-                    File.WriteAllText(logFile, mySB.ToString());
+                    File.WriteAllText(logFile, logText.ToString());
                 }
                 catch
                 {
@@ -438,15 +437,15 @@ namespace PST_Mailbox_Convertor
                 ShowMessage(-2, string.Empty);
                 try
                 {
-                    if (TH != Thread.CurrentThread && TH.ThreadState != ThreadState.Aborted && TH.ThreadState != ThreadState.Stopped)
-                        TH.Abort();
+                    if (exportThread != Thread.CurrentThread && exportThread.ThreadState != ThreadState.Aborted && exportThread.ThreadState != ThreadState.Stopped)
+                        exportThread.Abort();
                 }
                 catch { }
             }
             try
             {
-                mySB.AppendLine("End Logging...");
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine("End Logging...");
+                File.WriteAllText(logFile, logText.ToString());
             }
             catch
             { }
@@ -459,16 +458,16 @@ namespace PST_Mailbox_Convertor
                 FolderInfo rootFolder = pst.RootFolder;
                 FolderInfo subfolder = rootFolder;
                 string FullPath = ParentFolder;
-                if (!string.IsNullOrEmpty(TopFolder1))
+                if (!string.IsNullOrEmpty(TopFolderPath))
                 {
-                    FullPath = FullPath.Replace(TopFolder1, string.Empty);
+                    FullPath = FullPath.Replace(TopFolderPath, string.Empty);
                 }
                 if (FullPath.StartsWith(@"\"))
                 {
                     FullPath = FullPath.Substring(1, FullPath.Length - 1);
                 }
-                string[] abc = FullPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
-                foreach (var item in abc)
+                string[] folderNames = FullPath.Split(new char[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+                foreach (var item in folderNames)
                 {
                     subfolder = subfolder.GetSubFolder(item);
                 }
@@ -476,8 +475,8 @@ namespace PST_Mailbox_Convertor
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
         }
 
@@ -499,8 +498,8 @@ namespace PST_Mailbox_Convertor
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
         }
 
@@ -515,19 +514,19 @@ namespace PST_Mailbox_Convertor
                 }
                 catch (Exception ex)
                 {
-                    mySB.AppendLine(ex.ToString());
-                    File.WriteAllText(logFile, mySB.ToString());
+                    logText.AppendLine(ex.ToString());
+                    File.WriteAllText(logFile, logText.ToString());
                 }
                 string fPath = folderInfo.RetrieveFullPath();
-                if (!string.IsNullOrEmpty(TopFolder1))
+                if (!string.IsNullOrEmpty(TopFolderPath))
                 {
-                    fPath = fPath.Replace(TopFolder1, string.Empty);
+                    fPath = fPath.Replace(TopFolderPath, string.Empty);
                 }
                 string dir = OutputLocation + fPath;
                 if (!IsInsideFolder(OutputLocation, dir))
                 {
-                    mySB.AppendLine("Folder " + fName + " skipped: its path lies outside the output location.");
-                    File.WriteAllText(logFile, mySB.ToString());
+                    logText.AppendLine("Folder " + fName + " skipped: its path lies outside the output location.");
+                    File.WriteAllText(logFile, logText.ToString());
                     return;
                 }
                 int count = folderInfo.ContentCount;
@@ -602,17 +601,17 @@ namespace PST_Mailbox_Convertor
                     }
                     catch (Exception ex)
                     {
-                        mySB.AppendLine(ex.ToString());
-                        File.WriteAllText(logFile, mySB.ToString());
+                        logText.AppendLine(ex.ToString());
+                        File.WriteAllText(logFile, logText.ToString());
                     }
                 }
-                mySB.AppendLine(OutFileType + " Files successfully exported from folder " + folderInfo.DisplayName);
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(OutFileType + " Files successfully exported from folder " + folderInfo.DisplayName);
+                File.WriteAllText(logFile, logText.ToString());
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
 
         }
@@ -639,8 +638,8 @@ namespace PST_Mailbox_Convertor
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
         }
 
@@ -671,8 +670,8 @@ namespace PST_Mailbox_Convertor
             {
                 if (lblMess.InvokeRequired)
                 {
-                    _ShowMessage _SELM = new _ShowMessage(ShowMessage);
-                    this.Invoke(_SELM, new object[] { counter, DFolder });
+                    _ShowMessage callback = new _ShowMessage(ShowMessage);
+                    this.Invoke(callback, new object[] { counter, DFolder });
                 }
                 else
                 {
@@ -725,8 +724,8 @@ namespace PST_Mailbox_Convertor
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
         }
 
@@ -770,8 +769,8 @@ namespace PST_Mailbox_Convertor
                         }
                         catch (Exception ex)
                         {
-                            mySB.AppendLine(ex.ToString());
-                            File.WriteAllText(logFile, mySB.ToString());
+                            logText.AppendLine(ex.ToString());
+                            File.WriteAllText(logFile, logText.ToString());
                         }
 
                         try
@@ -780,16 +779,16 @@ namespace PST_Mailbox_Convertor
                         }
                         catch (Exception ex)
                         {
-                            mySB.AppendLine(ex.ToString());
-                            File.WriteAllText(logFile, mySB.ToString());
+                            logText.AppendLine(ex.ToString());
+                            File.WriteAllText(logFile, logText.ToString());
                         }
                         sb.AppendLine("<br /><br />");
                     }
                 }
                 catch (Exception ex)
                 {
-                    mySB.AppendLine(ex.ToString());
-                    File.WriteAllText(logFile, mySB.ToString());
+                    logText.AppendLine(ex.ToString());
+                    File.WriteAllText(logFile, logText.ToString());
                 }
             }
 
@@ -811,16 +810,16 @@ namespace PST_Mailbox_Convertor
                 }
                 catch (Exception ex)
                 {
-                    mySB.AppendLine(ex.ToString());
-                    File.WriteAllText(logFile, mySB.ToString());
+                    logText.AppendLine(ex.ToString());
+                    File.WriteAllText(logFile, logText.ToString());
                 }
                 sb.Append(HTMLBody);
                 sb.Append("</body></html>");
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
             return sb.ToString();
         }
@@ -850,8 +849,8 @@ namespace PST_Mailbox_Convertor
             }
             catch (Exception ex)
             {
-                mySB.AppendLine(ex.ToString());
-                File.WriteAllText(logFile, mySB.ToString());
+                logText.AppendLine(ex.ToString());
+                File.WriteAllText(logFile, logText.ToString());
             }
         }
 

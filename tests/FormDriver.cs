@@ -90,7 +90,7 @@ namespace PST_Mailbox_Convertor.Tests
         public void Convert()
         {
             Get<Button>("btnConvertNow").PerformClick();
-            Thread worker = (Thread)typeof(ConvertForm).GetField("TH", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
+            Thread worker = (Thread)typeof(ConvertForm).GetField("exportThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
             DateTime end = DateTime.Now.AddSeconds(60);
             while (worker != null && worker.IsAlive && DateTime.Now < end)
             {
