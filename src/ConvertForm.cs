@@ -45,7 +45,7 @@ namespace PST_Mailbox_Convertor
             {
                 MailFolderCount = 0;
                 OpenPSTFile(Program.MyPstFile);
-                CallRecursive(treeViewLeftMenu);
+                CheckSelectedFolders(treeViewLeftMenu);
             }
             catch
             {
@@ -63,24 +63,24 @@ namespace PST_Mailbox_Convertor
             return false;
         }
 
-        private void PrintRecursive(TreeNode treeNode)
+        private void CheckSelectedFoldersRecursive(TreeNode treeNode)
         {
-            // Print the node.
+            // Check the node if its folder is selected.
             treeNode.Checked = IsChecked(treeNode.Name);
-            // Print each node recursively.
+            // Check each node recursively.
             foreach (TreeNode tn in treeNode.Nodes)
             {
-                PrintRecursive(tn);
+                CheckSelectedFoldersRecursive(tn);
             }
         }
 
-        private void CallRecursive(TreeView treeView)
+        private void CheckSelectedFolders(TreeView treeView)
         {
-            // Print each node recursively.
+            // Check each node recursively.
             TreeNodeCollection nodes = treeView.Nodes;
             foreach (TreeNode n in nodes)
             {
-                PrintRecursive(n);
+                CheckSelectedFoldersRecursive(n);
             }
         }
 
@@ -220,9 +220,9 @@ namespace PST_Mailbox_Convertor
             }
         }
 
-        private void PrintRecursiveUpdated(TreeNode treeNode)
+        private void CollectCheckedFoldersRecursive(TreeNode treeNode)
         {
-            // Print the node.
+            // Add the node if it is checked.
 
             try
             {
@@ -230,12 +230,12 @@ namespace PST_Mailbox_Convertor
                 {
                     arr_Selected_Folders_Updated.Add(treeNode.Name);
                 }
-                // Print each node recursively.
+                // Add each checked node recursively.
                 foreach (TreeNode tn in treeNode.Nodes)
                 {
                     try
                     {
-                        PrintRecursiveUpdated(tn);
+                        CollectCheckedFoldersRecursive(tn);
                     }
                     catch { }
                 }
@@ -243,17 +243,17 @@ namespace PST_Mailbox_Convertor
             catch { }
         }
 
-        private void CallRecursiveUpdated(TreeView treeView)
+        private void CollectCheckedFolders(TreeView treeView)
         {
             try
             {
-                // Print each node recursively.
+                // Add each checked node recursively.
                 TreeNodeCollection nodes = treeView.Nodes;
                 foreach (TreeNode n in nodes)
                 {
                     try
                     {
-                        PrintRecursiveUpdated(n);
+                        CollectCheckedFoldersRecursive(n);
                     }
                     catch { }
                 }
@@ -371,7 +371,7 @@ namespace PST_Mailbox_Convertor
                     CheckAllNodes(treeViewLeftMenu.Nodes);
                 }
                 arr_Selected_Folders_Updated.Clear();
-                CallRecursiveUpdated(treeViewLeftMenu);
+                CollectCheckedFolders(treeViewLeftMenu);
 
 
                 PSTLocation = Program.MyPstFile;
