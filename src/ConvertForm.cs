@@ -57,7 +57,7 @@ namespace PST_Mailbox_Convertor
             try
             {
                 var giveMeCheckedNode = from stringToCheck in arr_Selected_Folders where stringToCheck.Equals(key) select stringToCheck;
-                return !string.IsNullOrEmpty(Convert.ToString(giveMeCheckedNode.First()));
+                return !string.IsNullOrEmpty(giveMeCheckedNode.First());
             }
             catch { }
             return false;
@@ -629,12 +629,11 @@ namespace PST_Mailbox_Convertor
                 }
 
                 string HTML = returnHTML(mailMessage, AttFolder);
-                string HTMLContent = HTML.ToString();
 
                 HtmlToPdfConverter objPDFConverter = new HtmlToPdfConverter();
                 objPDFConverter.PdfToolPath = htmlPdfExeDir;
                 objPDFConverter.License.SetLicenseKey("YOUR_LICENSE_OWNER", "YOUR_LICENSE_KEY");
-                objPDFConverter.GeneratePdf(HTMLContent, null, fileName);
+                objPDFConverter.GeneratePdf(HTML, null, fileName);
             }
             catch (Exception ex)
             {
